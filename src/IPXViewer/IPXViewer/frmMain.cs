@@ -1299,7 +1299,7 @@ namespace IPXViewer
                     var bnrdr = new BinaryReader(ofstrm);
 
                     //読込みたいbyte数で配列の長さを型式に合わせて確保
-                    byte[] bytFile = new byte[iWidth * iHeight * 2];
+                    byte[] bytFile = new byte[iWidth * iHeight * (iBit == 8 ? 1 : 2)];
                     
                     //データ配列にRead(配列に読み込んだバイト数)
                     bnrdr.Read(bytFile, 0, bytFile.Length);
@@ -1337,7 +1337,7 @@ namespace IPXViewer
                     var bnrdr = new BinaryReader(ofstrm);
 
                     //読込みたいbyte数で配列の長さを型式に合わせて確保
-                    var bytFile = new byte[iWidth * iHeight * 2];
+                    var bytFile = new byte[iWidth * iHeight * (iBit == 8 ? 1 : 2)];
 
                     //データ配列にRead(配列に読み込んだバイト数)
                     bnrdr.Read(bytFile, 0, bytFile.Length);
