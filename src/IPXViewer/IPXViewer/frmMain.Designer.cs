@@ -173,7 +173,6 @@ namespace IPXViewer
             this.Value.AutoSizeMode = System.Windows.Forms.DataGridViewAutoSizeColumnMode.None;
             resources.ApplyResources(this.Value, "Value");
             this.Value.Name = "Value";
-            this.Value.ReadOnly = true;
             this.Value.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // mnuStrip
