@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Configuration;
 using System.IO;
@@ -6,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace IPXViewer.Tests
 {
@@ -60,30 +63,56 @@ namespace IPXViewer.Tests
         /// </summary>
         public static void Drop(frmMain frm, params string[] strPaths)
         {
-            var data = new DataObject(DataFormats.FileDrop, strPaths);
-            Call(frm, "pnlBase_DragDrop", Get<Panel>(frm, "pnlBase"), new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+            StartDrop(frm, strPaths);
             WaitIdle(frm);
         }
 
         /// <summary>
-        /// Runs call, which opens a modal dialog; act drives the dialog, which is closed afterwards in any case
+        /// Drops files or folders on the thumbnail area: the load starts
         /// </summary>
-        public static void WithDialog(Action call, Action<Form> act)
+        public static void StartDrop(frmMain frm, params string[] strPaths)
+        {
+            var data = new DataObject(DataFormats.FileDrop, strPaths);
+            Call(frm, "pnlBase_DragDrop", Get<Panel>(frm, "pnlBase"), new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+        }
+
+        /// <summary>
+        /// The loaded files (frmMain.FileInfo) in their order
+        /// </summary>
+        public static List<object> Files(frmMain frm)
+        {
+            return Get<IList>(frm, "mlstFileInfo").Cast<object>().ToList();
+        }
+
+        /// <summary>
+        /// Clicks the thumbnail frame of a loaded file
+        /// </summary>
+        public static void ClickFrame(frmMain frm, int iIndex)
+        {
+            Call(frm, "Frame_MouseClick", Get<Panel>(Files(frm)[iIndex], "pnlFrame"), new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
+
+        /// <summary>
+        /// Runs call, which opens modal dialogs: each act drives one in turn, and each is closed afterwards in any case.
+        /// A dialog beyond the acts fails the test
+        /// </summary>
+        public static void WithDialog(Action call, params Action<Form>[] acts)
         {
             Exception error = null;
-            EventHandler idle = null;
-            idle = (s, e) =>
+            var lstSeen = new List<Form>();
+            EventHandler idle = (s, e) =>
             {
-                var dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+                var dlg = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && !lstSeen.Contains(f));
                 if (dlg == null) { return; }
-                Application.Idle -= idle;
+                lstSeen.Add(dlg);
                 try
                 {
-                    act(dlg);
+                    if (lstSeen.Count > acts.Length) { throw new InvalidOperationException("Unexpected dialog: " + dlg.Text); }
+                    acts[lstSeen.Count - 1](dlg);
                 }
                 catch (Exception ex)
                 {
-                    error = ex;
+                    error = error ?? ex;
                 }
                 finally
                 {
@@ -100,6 +129,7 @@ namespace IPXViewer.Tests
                 Application.Idle -= idle;
             }
             if (error != null) { throw error; }
+            Assert.Equal(acts.Length, lstSeen.Count);
         }
 
         /// <summary>
