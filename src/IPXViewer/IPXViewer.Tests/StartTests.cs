@@ -75,11 +75,23 @@ namespace IPXViewer.Tests
         [Fact]
         public void SettingsSurviveRestart()
         {
-            Settings.Reset();
+            var strLocal = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            var strHost = Path.GetFileName(Assembly.GetEntryAssembly().Location) + "_";
+            foreach (var strFile in Directory.GetFiles(strLocal, "user.config", SearchOption.AllDirectories).Where(f => f.Contains(strHost)))
+            {
+                File.Delete(strFile);
+            }
+            Settings.Reload();
             var frm = Open();
             try
             {
+                frm.Close();
+                Settings.Reload();
+                frm = Open();
                 var setting = Get<frmMain.Settings>(frm, "mclsSetting");
+                Assert.Equal(Color.LightCyan.ToArgb(), setting.FrameNormal.ToArgb());
+                Assert.Equal(frmMain.Settings.PictureSize.Middle, setting.enmPctSize);
+
                 setting.blnDispBmp = false;
                 setting.blnReadLimit = true;
                 setting.intReadLimit = 7;
