@@ -9,6 +9,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static IPXViewer.Tests.FormDriver;
 
 namespace IPXViewer.Tests
 {
@@ -181,6 +182,32 @@ namespace IPXViewer.Tests
             var strDir = Path.Combine(Path.GetTempPath(), "ipxtest-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(strDir);
             return strDir;
+        }
+    }
+
+    /// <summary>
+    /// A test on one frmMain, opened on the default settings, with a new folder for its files
+    /// </summary>
+    public abstract class FormTest : IDisposable
+    {
+        protected readonly string mstrDir = NewFolder();
+        protected readonly frmMain mfrm;
+
+        protected FormTest()
+        {
+            Settings.Reset();
+            this.mfrm = Open();
+        }
+
+        public void Dispose()
+        {
+            this.mfrm.Close();
+            Settings.Reset();
+        }
+
+        protected Panel Frame(int iIndex)
+        {
+            return Get<Panel>(Files(this.mfrm)[iIndex], "pnlFrame");
         }
     }
 }

@@ -12,23 +12,8 @@ using static IPXViewer.Tests.SampleFiles;
 
 namespace IPXViewer.Tests
 {
-    public class LoadTests : IDisposable
+    public class LoadTests : FormTest
     {
-        private readonly string mstrDir = NewFolder();
-        private readonly frmMain mfrm;
-
-        public LoadTests()
-        {
-            Settings.Reset();
-            this.mfrm = Open();
-        }
-
-        public void Dispose()
-        {
-            this.mfrm.Close();
-            Settings.Reset();
-        }
-
         private frmMain.Settings Setting
         {
             get { return Get<frmMain.Settings>(this.mfrm, "mclsSetting"); }
@@ -37,11 +22,6 @@ namespace IPXViewer.Tests
         private List<string> Names()
         {
             return Files(this.mfrm).Select(f => Path.GetFileName(Get<string>(f, "strFilePath"))).ToList();
-        }
-
-        private Panel Frame(int iIndex)
-        {
-            return Get<Panel>(Files(this.mfrm)[iIndex], "pnlFrame");
         }
 
         private DataGridView Grid

@@ -1,8 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -11,25 +11,15 @@ using static IPXViewer.Tests.SampleFiles;
 
 namespace IPXViewer.Tests
 {
-    public class PrintTests : IDisposable
+    public class PrintTests : FormTest
     {
-        private readonly string mstrDir = NewFolder();
-        private readonly frmMain mfrm;
-
         public PrintTests()
         {
-            Settings.Reset();
-            this.mfrm = Open();
-            var dicCentre = new System.Collections.Generic.Dictionary<int, string> { { 40, "100" }, { 41, "50" } };
+            var dicCentre = new Dictionary<int, string> { { 40, "100" }, { 41, "50" } };
             WriteTry(this.mstrDir, "a", 200, 100, 8, (x, y) => x, 1000, dicCentre);
             WriteBmp(this.mstrDir, "b", 30, 20);
             WriteImg(this.mstrDir, "c", 8, 4, (x, y) => 0);
             Drop(this.mfrm, this.mstrDir);
-        }
-
-        public void Dispose()
-        {
-            this.mfrm.Close();
         }
 
         private void SelectAll()

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static IPXViewer.Tests.FormDriver;
@@ -8,24 +7,13 @@ using static IPXViewer.Tests.SampleFiles;
 
 namespace IPXViewer.Tests
 {
-    public class SettingTests : IDisposable
+    public class SettingTests : FormTest
     {
-        private readonly frmMain mfrm;
-
         public SettingTests()
         {
-            Settings.Reset();
-            this.mfrm = Open();
-            var strDir = NewFolder();
-            WriteBmp(strDir, "a", 4, 4);
-            WriteBmp(strDir, "b", 4, 4);
-            Drop(this.mfrm, strDir);
-        }
-
-        public void Dispose()
-        {
-            this.mfrm.Close();
-            Settings.Reset();
+            WriteBmp(this.mstrDir, "a", 4, 4);
+            WriteBmp(this.mstrDir, "b", 4, 4);
+            Drop(this.mfrm, this.mstrDir);
         }
 
         private void Setting(params Action<Form>[] acts)
@@ -36,11 +24,6 @@ namespace IPXViewer.Tests
         private static T Control<T>(Form dlg, string strName) where T : Control
         {
             return Find<T>(dlg, c => c.Name == strName);
-        }
-
-        private Panel Frame(int iIndex)
-        {
-            return Get<Panel>(Files(this.mfrm)[iIndex], "pnlFrame");
         }
 
         [Fact]
