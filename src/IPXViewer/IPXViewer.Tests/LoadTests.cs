@@ -77,6 +77,23 @@ namespace IPXViewer.Tests
         }
 
         [Fact]
+        public void DropLoadsPastFilesThatOthersHoldOpen()
+        {
+            var strShared = WriteTry(this.mstrDir, "a", 8, 2, 16, (x, y) => 0);
+            var strLocked = WriteTry(this.mstrDir, "b", 8, 2, 16, (x, y) => 0);
+            WriteBmp(this.mstrDir, "c", 8, 2);
+            // another program reads a.try and lets others read it; one writes b.try and lets nobody in
+            using (new FileStream(strShared, FileMode.Open, FileAccess.Read, FileShare.Read))
+            using (new FileStream(strLocked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                WithDialog(() => Drop(this.mfrm, this.mstrDir));
+            }
+            Assert.Equal(new[] { "a.try", "b.try", "c.bmp" }, Names());
+            Assert.NotNull(Get<Bitmap>(Files(this.mfrm)[0], "bmpPicture"));
+            Assert.Null(Get<Bitmap>(Files(this.mfrm)[1], "bmpPicture"));
+        }
+
+        [Fact]
         public void PixelsComeOutAsTheFilesHoldThem()
         {
             Func<int, int, int> value = (x, y) => 10 * x + 100 * y;
@@ -127,6 +144,10 @@ namespace IPXViewer.Tests
             ClickFrame(this.mfrm, 1);
             Assert.Equal(this.Setting.FrameNormal, this.Frame(0).BackColor);
             Assert.Equal(new[] { 1 }, Get<List<int>>(this.mfrm, "mlstSelectIndex"));
+
+            Drop(this.mfrm, this.mstrDir);
+            Call(this.mfrm, "SelectFrame", 0, true);
+            Assert.Equal(new[] { 0 }, Get<List<int>>(this.mfrm, "mlstSelectIndex"));
         }
 
         [Fact]

@@ -19,6 +19,8 @@ namespace IPXViewer.Tests
             WriteTry(this.mstrDir, "a", 200, 100, 8, (x, y) => x, 1000, dicCentre);
             WriteBmp(this.mstrDir, "b", 30, 20);
             WriteImg(this.mstrDir, "c", 8, 4, (x, y) => 0);
+            File.WriteAllText(Path.Combine(this.mstrDir, "d.bmp"), "not an image");
+            File.WriteAllBytes(Path.Combine(this.mstrDir, "e.try"), new byte[16]);
             Drop(this.mfrm, this.mstrDir);
         }
 
@@ -29,19 +31,29 @@ namespace IPXViewer.Tests
             Call(this.mfrm, "SelectFrame", 2, true);
         }
 
-        [Fact]
-        public void PreviewPutsTwoImagesOnAPage()
+        private void AssertPreviewPages(int iPages)
         {
-            this.SelectAll();
             WithDialog(() => Call(this.mfrm, "mnuPreview_Click", null, EventArgs.Empty), dlg =>
             {
                 var pd = ((PrintPreviewDialog)dlg).Document;
                 var controller = new PreviewPrintController();
                 pd.PrintController = controller;
                 pd.Print();
-                Assert.Equal(2, controller.GetPreviewPageInfo().Length);
+                Assert.Equal(iPages, controller.GetPreviewPageInfo().Length);
             });
             Assert.Equal(1, Get<int>(this.mfrm, "mintPrintPage"));
+        }
+
+        [Fact]
+        public void PreviewPutsTwoImagesOnAPage()
+        {
+            this.SelectAll();
+            this.AssertPreviewPages(2);
+
+            // an undecodable .bmp and a .try without its .trf print their texts without a picture
+            ClickFrame(this.mfrm, 3);
+            Call(this.mfrm, "SelectFrame", 4, true);
+            this.AssertPreviewPages(1);
         }
 
         [Fact]
@@ -84,6 +96,9 @@ namespace IPXViewer.Tests
                 {
                     Assert.Equal(new Size(120, 80), img.Size);
                 }
+
+                ClickFrame(this.mfrm, 3);
+                Call(this.mfrm, "button1_Click", null, EventArgs.Empty);
             }
             finally
             {

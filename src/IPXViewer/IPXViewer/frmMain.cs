@@ -899,6 +899,7 @@ namespace IPXViewer
             }
             this.mlstFileInfo.Clear();
             this.mintSelectedIndex = -1;
+            this.mlstSelectIndex.Clear();
         }
 
         private string[] GetFileNamesInFolder(string[] strFolderPath)
@@ -981,7 +982,7 @@ namespace IPXViewer
                     this.CreateThumbnail(ref objFileInfo);
                 }
                 this.CreateControls(ref objFileInfo, i);
-                this.mlstFileInfo.Add(objFileInfo);
+                this.Invoke(new MethodInvoker(() => this.mlstFileInfo.Add(objFileInfo)));
 
                 //こっから下はプログレスバーに向けた処理
                 iFileSize += this.GetFileSize(strTemp[i]);
@@ -1119,7 +1120,7 @@ namespace IPXViewer
             byte[] bytImage;
             
             //0-255の値に落とし込む
-            this.ReadTry(strFilePath, intWidth, intHeight, intBit, out bytImage);
+            if (!this.ReadTry(strFilePath, intWidth, intHeight, intBit, out bytImage)) { return null; }
 
             //4の倍数にする
             this.FixWidthFourMultiple(ref bytImage, intWidth, intHeight);
@@ -1135,7 +1136,7 @@ namespace IPXViewer
             byte[] bytImage;
 
             //0-255の値に落とし込む
-            this.ReadImg(strFilePath, intWidth, intHeight, intBit, out bytImage);
+            if (!this.ReadImg(strFilePath, intWidth, intHeight, intBit, out bytImage)) { return null; }
             
             //4の倍数にする
             this.FixWidthFourMultiple(ref bytImage, intWidth, intHeight);
@@ -1293,7 +1294,7 @@ namespace IPXViewer
             try
             {
                 //FileStream 型のインスタンスを生成
-                using (var ofstrm = new FileStream(sFilePath, FileMode.Open))
+                using (var ofstrm = new FileStream(sFilePath, FileMode.Open, FileAccess.Read))
                 {
                     //BinaryReader 型(raw型)にキャスト
                     var bnrdr = new BinaryReader(ofstrm);
@@ -1331,7 +1332,7 @@ namespace IPXViewer
             try
             {
                 //FileStream 型のインスタンスを生成
-                using (var ofstrm = new FileStream(sFilePath, FileMode.Open))
+                using (var ofstrm = new FileStream(sFilePath, FileMode.Open, FileAccess.Read))
                 {
                     //BinaryReader 型(raw型)にキャスト
                     var bnrdr = new BinaryReader(ofstrm);
@@ -1960,6 +1961,8 @@ namespace IPXViewer
 
             //プレビューを表示する
             ppd.ShowDialog();
+            ppd.Dispose();
+            pd.Dispose();
 
         }
 
@@ -2102,17 +2105,20 @@ namespace IPXViewer
             //フリー入力３（使用X線フィルム）
             e.Graphics.DrawString(TextString.PrintFree3Title, printFont, printBrush, left, top + (lineSpace * 8));
             e.Graphics.DrawString(": " + usrInfo.PrintFree3, printFont, printBrush, valLeft, top + (lineSpace * 8));
+            printFont.Dispose();
 
             //picture
             var strFilePath = this.mlstFileInfo[iIndex].strFilePath;
 
             var bmpPicture = this.GetPrintBitmap(strFilePath);
+            if (bmpPicture == null) { return; }
 
             const float iUnitPerMillimeter = 0.254F; //単位（1/100インチ -> mm)
 
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
             var objRect = new RectangleF((float)(left * iUnitPerMillimeter), (float)((top + (lineSpace * 9)) * iUnitPerMillimeter), 120f, 80);
             e.Graphics.DrawImage(bmpPicture, objRect);
+            bmpPicture.Dispose();
         }
 
         /// <summary>
@@ -2126,7 +2132,7 @@ namespace IPXViewer
             objFileInfo.strFilePath = sFilePath;
 
             //値読み込み               
-            this.GetFileTextInfo(ref objFileInfo);
+            if (!this.GetFileTextInfo(ref objFileInfo)) { return null; }
 
             //作成
             Bitmap bmp = this.CreateBmp(objFileInfo);
@@ -2216,6 +2222,7 @@ namespace IPXViewer
             Dist.DrawImage(cloning, rect2);
 
             //消す
+            Dist.Dispose();
             cloning.Dispose();
             bmp.Dispose();
 
@@ -2228,6 +2235,7 @@ namespace IPXViewer
             if (this.mintSelectedIndex != -1)
             {
                 var bmp = this.GetPrintBitmap(this.mlstFileInfo[this.mintSelectedIndex].strFilePath);
+                if (bmp == null) { return; }
                 bmp.Save(@"C:\text.bmp");
 
             }
