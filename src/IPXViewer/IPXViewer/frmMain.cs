@@ -375,7 +375,7 @@ namespace IPXViewer
         }
 
         //それぞれのスレッドから，単独操作が不可能なため，デリゲードを介してコントロールを操作する
-        private delegate void ClearInfoFileDelegate();
+        private delegate void ClearFileInfoDelegate();
         private delegate void CreateControlsDelegate(ref FileInfo uFileInfo, int iIndex);
 
 
@@ -887,7 +887,7 @@ namespace IPXViewer
         {
             if (this.InvokeRequired)
             {
-                var d = new ClearInfoFileDelegate(this.ClearFileInfo);
+                var d = new ClearFileInfoDelegate(this.ClearFileInfo);
                 this.Invoke(d);
                 return;
             }
@@ -1536,12 +1536,12 @@ namespace IPXViewer
             iSideNum = Math.Max(iSideNum, 1);
 
             var iLevel = (int)Math.Floor((double)iIndex / iSideNum);
-            var iNl = iIndex % iSideNum;
+            var iColumn = iIndex % iSideNum;
 
             pntRet.Y = iMargin_Frame + (sizFrame.Height + iMarginFrame) * iLevel + pnlBase.AutoScrollPosition.Y;
 
             //左上合わせ
-            pntRet.X = iMargin_Frame + (sizFrame.Width + iMargin_Frame) * iNl;
+            pntRet.X = iMargin_Frame + (sizFrame.Width + iMargin_Frame) * iColumn;
             return pntRet;
         }
 
@@ -1968,12 +1968,12 @@ namespace IPXViewer
 
         private void pd_PrintPage(object sender, PrintPageEventArgs e)
         {
-            var iDarabase = (this.mintPrintPage - 1) * 2;
+            var iSelectBase = (this.mintPrintPage - 1) * 2;
 
             int iTopIndex, iBottomIndex;
-            iTopIndex = this.mlstSelectIndex[iDarabase];
-            if (iDarabase + 1 <= this.mlstSelectIndex.Count - 1) {
-                iBottomIndex = this.mlstSelectIndex[iDarabase + 1];
+            iTopIndex = this.mlstSelectIndex[iSelectBase];
+            if (iSelectBase + 1 <= this.mlstSelectIndex.Count - 1) {
+                iBottomIndex = this.mlstSelectIndex[iSelectBase + 1];
             }
             else
             {
@@ -2018,11 +2018,11 @@ namespace IPXViewer
 
             const float lineSpace = 22.00F;
 
-            float top, titleWidth, valLeft, secondHalfTop;
+            float top, secondHalfLeft, valLeft, secondHalfValLeft;
             
-            titleWidth = ((e.PageBounds.Left + e.PageBounds.Right) / 2);  //半分のところ
+            secondHalfLeft = ((e.PageBounds.Left + e.PageBounds.Right) / 2);  //半分のところ
             valLeft = left + 150;
-            secondHalfTop = titleWidth + 150;
+            secondHalfValLeft = secondHalfLeft + 150;
 
             if (isTop)
             {
@@ -2063,8 +2063,8 @@ namespace IPXViewer
             if (this.mlstFileInfo[iIndex].milliPerPix == -1) { strTemp = string.Empty; } else {
                 strTemp = (this.mlstFileInfo[iIndex].milliPerPix * 1000).ToString() + "micron m";
             }
-            e.Graphics.DrawString("Resolution", printFont, printBrush, titleWidth, top + (lineSpace * 1));
-            e.Graphics.DrawString(": " + strTemp, printFont, printBrush, secondHalfTop, top + (lineSpace * 1));
+            e.Graphics.DrawString("Resolution", printFont, printBrush, secondHalfLeft, top + (lineSpace * 1));
+            e.Graphics.DrawString(": " + strTemp, printFont, printBrush, secondHalfValLeft, top + (lineSpace * 1));
 
             //日付                
             e.Graphics.DrawString("Time and Date", printFont, printBrush, left, top + (lineSpace * 2));
@@ -2083,16 +2083,16 @@ namespace IPXViewer
             e.Graphics.DrawString(": " + usrInfo.PrintSampleName, printFont, printBrush, valLeft, top + (lineSpace * 5));
 
             //照射時間
-            e.Graphics.DrawString(TextString.PrintSecondTitle, printFont, printBrush, titleWidth, top + (lineSpace * 3));
-            e.Graphics.DrawString(": " + usrInfo.PrintSecond, printFont, printBrush, secondHalfTop, top + (lineSpace * 3));
+            e.Graphics.DrawString(TextString.PrintSecondTitle, printFont, printBrush, secondHalfLeft, top + (lineSpace * 3));
+            e.Graphics.DrawString(": " + usrInfo.PrintSecond, printFont, printBrush, secondHalfValLeft, top + (lineSpace * 3));
 
             //印加電圧
-            e.Graphics.DrawString(TextString.PrintVoltageTitle, printFont, printBrush, titleWidth, top + (lineSpace * 4));
-            e.Graphics.DrawString(": " + usrInfo.PrintVoltage, printFont, printBrush, secondHalfTop, top + (lineSpace * 4));
+            e.Graphics.DrawString(TextString.PrintVoltageTitle, printFont, printBrush, secondHalfLeft, top + (lineSpace * 4));
+            e.Graphics.DrawString(": " + usrInfo.PrintVoltage, printFont, printBrush, secondHalfValLeft, top + (lineSpace * 4));
 
             //印加電流
-            e.Graphics.DrawString(TextString.PrintCurrentTitle, printFont, printBrush, titleWidth, top + (lineSpace * 5));
-            e.Graphics.DrawString(": " + usrInfo.PrintCurrent, printFont, printBrush, secondHalfTop, top + (lineSpace * 5));
+            e.Graphics.DrawString(TextString.PrintCurrentTitle, printFont, printBrush, secondHalfLeft, top + (lineSpace * 5));
+            e.Graphics.DrawString(": " + usrInfo.PrintCurrent, printFont, printBrush, secondHalfValLeft, top + (lineSpace * 5));
 
             //フリー入力１（装置名）
             e.Graphics.DrawString(TextString.PrintFree1Title, printFont, printBrush, left, top + (lineSpace * 6));
@@ -2113,10 +2113,10 @@ namespace IPXViewer
             var bmpPicture = this.GetPrintBitmap(strFilePath);
             if (bmpPicture == null) { return; }
 
-            const float iUnitPerMillimeter = 0.254F; //単位（1/100インチ -> mm)
+            const float millimeterPerUnit = 0.254F; //単位（1/100インチ -> mm)
 
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            var objRect = new RectangleF((float)(left * iUnitPerMillimeter), (float)((top + (lineSpace * 9)) * iUnitPerMillimeter), 120f, 80);
+            var objRect = new RectangleF((float)(left * millimeterPerUnit), (float)((top + (lineSpace * 9)) * millimeterPerUnit), 120f, 80);
             e.Graphics.DrawImage(bmpPicture, objRect);
             bmpPicture.Dispose();
         }
