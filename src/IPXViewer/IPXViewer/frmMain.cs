@@ -394,7 +394,7 @@ namespace IPXViewer
             {
                 //INIファイル
                 var strExeFilePath = System.IO.Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-                this.mstrIniFilePath = System.IO.Path.Combine(strExeFilePath, "setting.ini");
+                this.mstrIniFilePath = System.IO.Path.Combine(strExeFilePath, TextString.IniFileName);
 
                 this.mclsText = new TextString();
                 this.mclsSetting = new Settings();
@@ -1701,13 +1701,13 @@ namespace IPXViewer
 
             var strExt = Path.GetExtension(this.mlstFileInfo[iIndex].strFilePath);
 
-            for (var j = 0; j < 12; j++)
+            for (var j = 0; j < (int)enmViewRowNum.PrintDate; j++)
             {
                 this.dgvInfo.Rows[j].Cells[1].ReadOnly = true;
             }
-            for (var j = 12; j <= 20; j++)
+            for (var j = (int)enmViewRowNum.PrintDate; j <= (int)enmViewRowNum.PrintFree3; j++)
             {
-                if (strExt == ".try")
+                if (strExt == TextString.ExtTry)
                 {
                     this.dgvInfo.Rows[j].Cells[1].ReadOnly = false;
                     this.dgvInfo.Rows[j].Cells[1].Style.BackColor = this.mclrWriteEnabled;
@@ -1840,15 +1840,15 @@ namespace IPXViewer
                     strTemp.Add(string.Empty);
                 }
 
-                strTemp[21] = (string)this.dgvInfo.Rows[12].Cells[1].Value;
-                strTemp[23] = (string)this.dgvInfo.Rows[13].Cells[1].Value;
-                strTemp[19] = (string)this.dgvInfo.Rows[14].Cells[1].Value;
-                strTemp[36] = (string)this.dgvInfo.Rows[15].Cells[1].Value;
-                strTemp[34] = (string)this.dgvInfo.Rows[16].Cells[1].Value;
-                strTemp[35] = (string)this.dgvInfo.Rows[17].Cells[1].Value;
-                strTemp[32] = (string)this.dgvInfo.Rows[18].Cells[1].Value;
-                strTemp[33] = (string)this.dgvInfo.Rows[19].Cells[1].Value;
-                strTemp[58] = (string)this.dgvInfo.Rows[20].Cells[1].Value;
+                strTemp[21] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintDate].Cells[1].Value;
+                strTemp[23] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintGroup].Cells[1].Value;
+                strTemp[19] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintSample].Cells[1].Value;
+                strTemp[36] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintSecond].Cells[1].Value;
+                strTemp[34] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintVoltage].Cells[1].Value;
+                strTemp[35] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintCurrent].Cells[1].Value;
+                strTemp[32] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintFree1].Cells[1].Value;
+                strTemp[33] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintFree2].Cells[1].Value;
+                strTemp[58] = (string)this.dgvInfo.Rows[(int)enmViewRowNum.PrintFree3].Cells[1].Value;
 
                 using (var sr = new StreamWriter(strSaveFilePath, false, Encoding.GetEncoding("shift_jis")))
                 {
@@ -2116,7 +2116,7 @@ namespace IPXViewer
             const float millimeterPerUnit = 0.254F; //単位（1/100インチ -> mm)
 
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            var objRect = new RectangleF((float)(left * millimeterPerUnit), (float)((top + (lineSpace * 9)) * millimeterPerUnit), 120f, 80);
+            var objRect = new RectangleF((float)(left * millimeterPerUnit), (float)((top + (lineSpace * 9)) * millimeterPerUnit), this.msizPrintBmp.Width, this.msizPrintBmp.Height);
             e.Graphics.DrawImage(bmpPicture, objRect);
             bmpPicture.Dispose();
         }
