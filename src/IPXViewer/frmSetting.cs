@@ -128,7 +128,7 @@ namespace IPXViewer
 			{
 				this.rdoReadNoLimit.Checked = true;
 			}
-			this.numReadMax.Value = (decimal)musrSetting.intReadLimit;
+			this.numReadMax.Value = musrSetting.intReadLimit;
 
 			// 詳細設定
 			if (musrSetting.blnAllDirectory)
@@ -149,12 +149,12 @@ namespace IPXViewer
 			}
 
 			// 画像サイズをピクセルで指定
-			numLargeWidth.Value = (decimal)musrSetting.sizLargeNew.Width;
-			numLargeHeight.Value = (decimal)musrSetting.sizLargeNew.Height;
-			numMiddleWidth.Value = (decimal)musrSetting.sizMiddleNew.Width;
-			numMiddleHeight.Value = (decimal)musrSetting.sizMiddleNew.Height;
-			numSmallWidth.Value = (decimal)musrSetting.sizSmallNew.Width;
-			numSmallHeight.Value = (decimal)musrSetting.sizSmallNew.Height;
+			numLargeWidth.Value = musrSetting.sizLargeNew.Width;
+			numLargeHeight.Value = musrSetting.sizLargeNew.Height;
+			numMiddleWidth.Value = musrSetting.sizMiddleNew.Width;
+			numMiddleHeight.Value = musrSetting.sizMiddleNew.Height;
+			numSmallWidth.Value = musrSetting.sizSmallNew.Width;
+			numSmallHeight.Value = musrSetting.sizSmallNew.Height;
 
 			// 表示色
 			pnlFrameColor.BackColor = musrSetting.FrameNormal;

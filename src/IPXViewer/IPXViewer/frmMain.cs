@@ -767,7 +767,6 @@ namespace IPXViewer
         {
             var sizFrm = this.ClientSize;
             var iMargin = this.mintBaseControlMargin;
-            var sizMenuStrip = this.Size;
 
             this.splBase.Location = new Point(iMargin, this.mnuStrip.Size.Height + iMargin);
             this.splBase.Size = new System.Drawing.Size(sizFrm.Width - iMargin * 2, sizFrm.Height - (this.mnuStrip.Size.Height + this.staStrip.Height + iMargin * 2));
@@ -1436,7 +1435,6 @@ namespace IPXViewer
                 }
             }
 
-            bytImage = new byte[lstImage.Count()];
             bytImage = lstImage.ToArray();
         }
 
@@ -1525,7 +1523,6 @@ namespace IPXViewer
         {
             var pntRet = new Point(0, 0);
 
-            var iMargin_Frame = this.mclsSetting.GetFrameMargin();
             var sizPnlBase = this.pnlBase.Size;
             var sizPnlMyself = new Size(sizPnlBase.Width - (SystemInformation.VerticalScrollBarWidth + 2), this.pnlBase.Size.Height);
 
@@ -1538,10 +1535,10 @@ namespace IPXViewer
             var iLevel = (int)Math.Floor((double)iIndex / iSideNum);
             var iColumn = iIndex % iSideNum;
 
-            pntRet.Y = iMargin_Frame + (sizFrame.Height + iMarginFrame) * iLevel + pnlBase.AutoScrollPosition.Y;
+            pntRet.Y = iMarginFrame + (sizFrame.Height + iMarginFrame) * iLevel + pnlBase.AutoScrollPosition.Y;
 
             //左上合わせ
-            pntRet.X = iMargin_Frame + (sizFrame.Width + iMargin_Frame) * iColumn;
+            pntRet.X = iMarginFrame + (sizFrame.Width + iMarginFrame) * iColumn;
             return pntRet;
         }
 
@@ -1632,10 +1629,7 @@ namespace IPXViewer
         //ファイルを開く
         private void OpenFile(int iIndex)
         {
-            var strApplicationPath = string.Empty;
-
             var strFilePath = this.mlstFileInfo[iIndex].strFilePath;
-            var Ext = Path.GetExtension(this.mlstFileInfo[iIndex].strFilePath);
 
 
             try
@@ -2116,7 +2110,7 @@ namespace IPXViewer
             const float millimeterPerUnit = 0.254F; //単位（1/100インチ -> mm)
 
             e.Graphics.PageUnit = GraphicsUnit.Millimeter;
-            var objRect = new RectangleF((float)(left * millimeterPerUnit), (float)((top + (lineSpace * 9)) * millimeterPerUnit), this.msizPrintBmp.Width, this.msizPrintBmp.Height);
+            var objRect = new RectangleF(left * millimeterPerUnit, (top + (lineSpace * 9)) * millimeterPerUnit, this.msizPrintBmp.Width, this.msizPrintBmp.Height);
             e.Graphics.DrawImage(bmpPicture, objRect);
             bmpPicture.Dispose();
         }
